@@ -67,8 +67,6 @@ public class AudioManager : MonoBehaviour
         }
         else
         {
-            // Muting music also sets AudioListener.volume to 0, which silences sound effects too,
-            // whatever soundStatus says.
             if (PlayerPrefs.GetInt("Music") == 1)
             {
                 TurnMusic(1);
@@ -79,7 +77,6 @@ public class AudioManager : MonoBehaviour
             {
                 TurnMusic(0);
                 musicStatus = false;
-                AudioListener.volume = 0;
             }
         }
 
@@ -177,7 +174,6 @@ public class AudioManager : MonoBehaviour
         else
         {
             _musicSource.volume = 0;
-            AudioListener.volume = 0; // Mute all audio
         }
     }
 }

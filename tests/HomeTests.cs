@@ -79,6 +79,12 @@ public class HomeTests : PlayerTest
         Assert.Contains("    musicImg [imgMusicOn]", screens[2]);
         Assert.Contains("Sound=1", Saved);
         Assert.Contains("Music=1", Saved);
+
+        screens = Play("wait 3\nsend MainMenu ShowSetting\nsend SoundClick OnBtnMusicClick\nshow\nsend SettingDialog OnBtnRateClick\n");
+        Assert.Contains("[audio] _clickClip at volume 1", screens[1]);
+        screens = Play("wait 3\nsend MainMenu ShowSetting\n");
+        Assert.Contains("[audio] _homeMusicClip at volume 0", screens[0]);
+        Assert.Contains("[audio] _clickClip at volume 1", screens[0]);
     }
 
     [Fact]
