@@ -56,14 +56,14 @@ public class LevelSelectionMenu : MonoBehaviour
     /// </summary>
     public void Refresh()
     {
-        int i = PlayerPrefs.GetInt("UnlockLevel");
+        int unlockLevel = PlayerPrefs.GetInt("UnlockLevel");
         for (int j = 0; j < levelItemLst.Count; j++)
         {
-            if (j < i)
+            if (j < unlockLevel)
             {
                 levelItemLst[j].GetComponent<Image>().sprite = unlockSpr;
             }
-            else if (j == i)
+            else if (j == unlockLevel)
             {
                 levelItemLst[j].GetComponent<Image>().sprite = currentSpr;
             }
