@@ -19,14 +19,14 @@ public class MenuManager : MonoBehaviour
     public void ShowGameOver()
     {
         AudioManager.instance.PlayFail();
-        Instantiate(gameOverPanel, Vector3.zero, Quaternion.Euler(0, 0, 0)); // spawn dialog
+        Instantiate(gameOverPanel, Vector3.zero, Quaternion.identity); // spawn dialog
         Debug.Log("游戏结束2");
         Constant.GetInstance.changeState(3);
     }
 
     public void ShowRetrieve()
     {
-        Instantiate(gameRetrivePanel, Vector3.zero, Quaternion.Euler(0, 0, 0)); // spawn dialog
+        Instantiate(gameRetrivePanel, Vector3.zero, Quaternion.identity); // spawn dialog
         Debug.Log("展示复活");
         Constant.GetInstance.changeState(0);
     }
@@ -34,7 +34,7 @@ public class MenuManager : MonoBehaviour
     public void ShowLevelClear()
     {
         AudioManager.instance.PlayWin();
-        Instantiate(gameClearPanel, Vector3.zero, Quaternion.Euler(0, 0, 0));
+        Instantiate(gameClearPanel, Vector3.zero, Quaternion.identity);
         Debug.Log("游戏结束1");
         Constant.GetInstance.changeState(3);
     }

@@ -470,10 +470,7 @@ namespace UnityEngine
     /// </summary>
     public struct Quaternion
     {
-        public static Quaternion Euler(float x, float y, float z)
-        {
-            return new Quaternion();
-        }
+        public static Quaternion identity => new Quaternion();
     }
 
     public struct Color
