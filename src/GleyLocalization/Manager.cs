@@ -7,7 +7,7 @@ namespace GleyLocalization
     {
         public static string GetText(string wordID)
         {
-            return LocalizationManager.Instance.GetText((WordIDs)System.Enum.Parse(typeof(WordIDs), wordID));
+            return LocalizationManager.Instance.GetText(System.Enum.Parse<WordIDs>(wordID));
         }
     }
 }
