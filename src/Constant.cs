@@ -9,8 +9,7 @@ public class Constant : MonoBehaviour
     public int nStatus;
 
     /// <summary>
-    /// Falls back to new Constant() when no scene object has set instance; the Awake shown never
-    /// sets it.
+    /// Falls back to new Constant() when no scene object has set instance; Awake never sets it.
     /// </summary>
     public static Constant GetInstance
     {

@@ -76,7 +76,7 @@ public class GameManager : MonoBehaviour
 
     /// <summary>
     /// The scene times are stored in frames and divided by 60 to get seconds, so a successScene of
-    /// 120 seeks to 2.0 s. With int fields the division drops fractions.
+    /// 120 seeks to 2.0 s.
     /// </summary>
     public void GoCorrectScene()
     {
